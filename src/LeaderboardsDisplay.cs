@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class LeaderboardsDisplay : MonoBehaviour {
+
+	void OnClick(){
+		Singleton<SoundManager>.Instance.PlayButtonSound();
+		Social.ShowLeaderboardUI();
+	}
+	
+}

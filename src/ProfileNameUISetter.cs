@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ProfileNameUISetter : MonoBehaviour {
+
+    void OnEnable()
+    {   
+       
+    }
+}
