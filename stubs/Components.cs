@@ -50,6 +50,7 @@ namespace UnityEngine
 		public float speed = 1;
 		internal AnimationClip clip;
 		internal int firstFrame, lastFrame;
+		internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
 	}
 
 	public class Animation : Behaviour
@@ -57,7 +58,7 @@ namespace UnityEngine
 		List<AnimationState> states = new List<AnimationState>();
 		AnimationState playing;
 
-		internal override void Cloned() { states = states.ToList(); }
+		internal override void Cloned() { states = states.Select(s => s.Copy()).ToList(); }
 
 		/// <summary>A state of the same name is replaced.</summary>
 		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame)
