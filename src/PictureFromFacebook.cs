@@ -6,7 +6,7 @@ public class PictureFromFacebook : Singleton<PictureFromFacebook> {
 
     static List<Texture> texture;
     public List<string> FriendIDs;
-    List<string> FriendNames;
+    public List<string> FriendNames;
     private int NumberOfFriends = 3;
     static public int ProfileRow;
 
@@ -23,6 +23,7 @@ public class PictureFromFacebook : Singleton<PictureFromFacebook> {
     }
 
     public void EventsAfterLogin() { 
+        StartCoroutine("GetPicturesFromFacebook");
     }
 
     /// <summary>
