@@ -46,7 +46,7 @@ public class PictureFromFacebook : Singleton<PictureFromFacebook> {
     }
 
     public Texture GetFacebookTexture() {
-        int randN = Random.Range(0, NumberOfFriends - 1);
+        int randN = Random.Range(0, NumberOfFriends);
         // Kept in the static ProfileRow so GetFacebookProfileName returns the name at the same
         // index as the last picture.
         ProfileRow = randN;
