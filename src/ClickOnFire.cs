@@ -52,6 +52,8 @@ public class ClickOnFire : MonoBehaviour {
 				LightBar.transform.GetComponent<UISprite>().fillAmount + 0.1f ,0.1f*Time.timeScale);
 				yield return new WaitForSeconds(0.01f*Time.timeScale);
 		}
+		// The steps stop just short of 1, so the bar is set full, as OnClick's full-bar check expects.
+		LightBar.transform.GetComponent<UISprite>().fillAmount = 1f;
 	}
 
 	void Update () {

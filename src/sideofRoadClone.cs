@@ -16,7 +16,8 @@
 			// 28 and 42.
 			while (i < (endofLane.transform.position.z - startofLane.transform.position.z)) {
 				
-				Instantiate (this.gameObject, new Vector3 (startofLane.transform.position.x, startofLane.transform.position.y, startofLane.transform.position.z + i), this.transform.rotation);
+				// A copy carries this script too; it is switched off, so the copies do not copy again.
+				(Instantiate (this.gameObject, new Vector3 (startofLane.transform.position.x, startofLane.transform.position.y, startofLane.transform.position.z + i), this.transform.rotation) as GameObject).GetComponent<sideofRoadClone> ().enabled = false;
 				
 				i += 14;
 			}

@@ -37,8 +37,8 @@ public static class Unibiller
 	/// <summary>Null when the store has no such item.</summary>
 	public static PurchasableItem GetPurchasableItemById(string id) { return items.FirstOrDefault(i => i.Id == id); }
 
-	/// <summary>Never completes by itself.</summary>
-	public static void initiatePurchase(string id, string developerPayload) { purchasesStarted.Add(id); }
+	/// <summary>Never completes by itself; before Initialise the store is not asked.</summary>
+	public static void initiatePurchase(string id, string developerPayload) { if (Initialised) purchasesStarted.Add(id); }
 
 	/// <summary>A test's own call: the store offers this item.</summary>
 	public static void AddItem(PurchasableItem item) { items.Add(item); }
