@@ -75,6 +75,9 @@ public class chaserControl : Singleton<chaserControl> {
   
     	datam.Add("islocal",true);
     	datam.Add("orienttopath",true);
+    	// Moves the chaser distancetoCubes units forward along local Z, towards the cubes.
+    	datam.Add("position",new Vector3(transform.localPosition.x,transform.localPosition.y,transform.localPosition.z+distancetoCubes));
+    	datam.Add("speed",gettingclosespeed);
     	
     	iTween.MoveTo(gameObject, datam);
 	}
