@@ -9,11 +9,24 @@ public class MenuJobTests : GameTest
 	public void Job01_StartARun()
 	{
 		Load(0);
-		Run(1);
+		UISprite bar = Get<UISprite>("LightBar");
+		bar.fillAmount = 0;
+		Click("Play");
+		Assert.NotNull(Find("Shop"));
+		Click("CloseShop");
+		CryptoPlayerPrefs.SetInt("GemScore", 1);
+		Click("Play");
+		Run(0.1f);
+		Assert.Null(Find("Shop"));
+		Assert.Null(Find("Loading"));
+		Assert.NotEqual(Vector3.one, Find("Play").transform.localScale);
+		bar.fillAmount = 1;
+		Run(2);
 		Click("Play");
 		Assert.True(Find("Loading").activeSelf);
 		Assert.False(Playing("MenuMusic"));
 		Run(1.9f);
+		Assert.Equal(0, Get<UISprite>("Play").alpha);
 		Assert.Equal(0, EngineHost.LoadedLevel);
 		Run(0.2f);
 		Assert.Equal(1, EngineHost.LoadedLevel);
