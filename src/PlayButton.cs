@@ -14,6 +14,8 @@ public class PlayButton : MonoBehaviour {
         // restores full alpha once the bar has any fill.
         transform.GetComponent<TweenAlpha>().Play();
 
+        // The bar shows the light that the last run saved, full on a first start.
+        LightBar.fillAmount = CryptoPlayerPrefs.GetFloat("Intensity",1);
         if (LightBar.fillAmount <= 0) {
             transform.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 0.2f);
             transform.GetChild(0).transform.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 0.2f);

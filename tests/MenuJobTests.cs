@@ -8,9 +8,9 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void Job01_StartARun()
 	{
+		CryptoPlayerPrefs.SetFloat("Intensity", 0);
 		Load(0);
-		UISprite bar = Get<UISprite>("LightBar");
-		bar.fillAmount = 0;
+		Assert.Equal(0.2f, Get<UISprite>("Play").alpha);
 		Click("Play");
 		Assert.NotNull(Find("Shop"));
 		Click("CloseShop");
@@ -20,8 +20,8 @@ public class MenuJobTests : GameTest
 		Assert.Null(Find("Shop"));
 		Assert.Null(Find("Loading"));
 		Assert.NotEqual(Vector3.one, Find("Play").transform.localScale);
-		bar.fillAmount = 1;
-		Run(2);
+		Click("Jar");
+		Run(4);
 		Click("Play");
 		Assert.True(Find("Loading").activeSelf);
 		Assert.False(Playing("MenuMusic"));
@@ -36,10 +36,10 @@ public class MenuJobTests : GameTest
 	public void Job02_RechargeTheLightWithAGem()
 	{
 		CryptoPlayerPrefs.SetInt("GemScore", 1);
+		CryptoPlayerPrefs.SetFloat("Intensity", 0);
 		Load(0);
 		Assert.Equal("1", Text("GemCount"));
 		UISprite bar = Get<UISprite>("LightBar");
-		bar.fillAmount = 0;
 		Click("Jar");
 		Assert.Equal(0, CryptoPlayerPrefs.GetInt("GemScore"));
 		Assert.Equal("0", Text("GemCount"));
@@ -48,7 +48,8 @@ public class MenuJobTests : GameTest
 		Run(4);
 		Assert.Equal(1f, bar.fillAmount);
 		Assert.Null(Find("Shop"));
-		bar.fillAmount = 0;
+		CryptoPlayerPrefs.SetFloat("Intensity", 0);
+		Load(0);
 		Click("Jar");
 		Assert.NotNull(Find("Shop"));
 	}

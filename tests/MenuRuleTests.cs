@@ -22,9 +22,9 @@ public class MenuRuleTests : GameTest
 	public void JarRefusesAGemWhileFillingOrFullAndWithLightLeftOpensNoShop()
 	{
 		CryptoPlayerPrefs.SetInt("GemScore", 3);
+		CryptoPlayerPrefs.SetFloat("Intensity", 0);
 		Load(0);
 		UISprite bar = Get<UISprite>("LightBar");
-		bar.fillAmount = 0;
 		Click("Jar");
 		Run(1);
 		Click("Jar");
