@@ -1,4 +1,4 @@
-// The engine's part for the two scenes, which are not written here as scene files: each builder lays
+// The engine's part for the three scenes, which are not written here as scene files: each builder lays
 // out the objects that the scene's scripts need, with the names, tags, components and inspector
 // fields that a scene file would hold (prefabs built inactive), and nothing else.
 using Batch;
@@ -12,6 +12,14 @@ public static class Scenes
 		if (parent != null) g.transform.parent = parent.transform;
 		if (tag != null) g.tag = tag;
 		g.SetActive(active);
+		return g;
+	}
+
+	/// <summary>An empty object at a local position, such as a border or a marker.</summary>
+	static GameObject Marker(string name, GameObject parent, Vector3 at)
+	{
+		GameObject g = Obj(name, parent);
+		g.transform.localPosition = at;
 		return g;
 	}
 
@@ -138,6 +146,15 @@ public static class Scenes
 		social.InfoButton = PopButton("Info", ui);
 		social.InfoButton.AddComponent<OpenInfo>().InfoTab = Label("InfoTab", "How to play", ui, false).gameObject;
 		social.SyritiaButton = PopButton("Syritia", ui);
+
+		for (int i = 1; i <= 2; i++)
+		{
+			GameObject ornament = Icon("Ornament" + i, ui);
+			ornament.AddComponent<TweenAlpha>();
+			ornament.AddComponent<MenuOrnamentsOrder>();
+		}
+		Icon("Logo", ui).AddComponent<ScaleChangerByScreen>();
+		Obj("Facebook").AddComponent<PictureFromFacebook>();
 	}
 
 	/// <summary>Build index 1.</summary>
@@ -246,10 +263,8 @@ public static class Scenes
 		CubeController controller = cubes.AddComponent<CubeController>();
 		controller.pink = Character("Character_She", cubes, -1.05f);
 		controller.purple = Character("Character_He", cubes, 1.05f);
-		controller.leftBorder = Obj("LeftBorder", cubes);
-		controller.leftBorder.transform.localPosition = new Vector3(-3.5f, 0, 0);
-		controller.rightBorder = Obj("RightBorder", cubes);
-		controller.rightBorder.transform.localPosition = new Vector3(3.5f, 0, 0);
+		controller.leftBorder = Marker("LeftBorder", cubes, new Vector3(-3.5f, 0, 0));
+		controller.rightBorder = Marker("RightBorder", cubes, new Vector3(3.5f, 0, 0));
 		controller.mainCam = camera;
 		EnemyHit hit = cubes.AddComponent<EnemyHit>();
 		hit.CharacterShe = controller.pink;
@@ -260,9 +275,57 @@ public static class Scenes
 		hit.PauseButton = pause;
 		hit.ContinueScene = continueMenu;
 		cubes.AddComponent<SendEnemyInfo>();
-		GameObject chaser = Obj("Chaser");
-		chaser.transform.localPosition = new Vector3(0, 0, -3);
-		chaser.AddComponent<chaserControl>();
+		Marker("Chaser", null, new Vector3(0, 0, -3)).AddComponent<chaserControl>();
+
+		sideofRoadClone roadSide = Obj("RoadSide").AddComponent<sideofRoadClone>();
+		roadSide.startofLane = Obj("LaneStart");
+		roadSide.endofLane = Marker("LaneEnd", null, new Vector3(0, 0, 50));
+		Obj("Road").AddComponent<ColorChanging>().ChangeableMaterials = new[] { new Material(), new Material() };
+		CurveMovement moon = Obj("Moon").AddComponent<CurveMovement>();
+		moon.StartPosition = Marker("MoonStartPosition", null, new Vector3(-1, 0, 0));
+		moon.EndPosition = Marker("MoonEndPosition", null, new Vector3(1, 0, 0));
+		moon.MovementSpeedScale = 15;
+	}
+
+	/// <summary>Build index 2, blocks mode: the scripts that neither game scene uses.</summary>
+	public static void Blocks()
+	{
+		GameObject camera = Obj("Main Camera", null, "MainCamera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<CameraPan>();
+		GameObject uiCamera = Obj("UI Camera");
+		uiCamera.AddComponent<Camera>();
+		UIViewport viewport = uiCamera.AddComponent<UIViewport>();
+		viewport.topLeft = Obj("TopLeft").transform;
+		viewport.bottomRight = Marker("BottomRight", null, new Vector3(2.8125f, -5, 0)).transform;
+		// CubeController plays its touch sounds through it.
+		Obj("Managers").AddComponent<SoundManager>();
+
+		GameObject cube = Obj("Cube", null, "mainCube");
+		cube.AddComponent<BoxCollider>();
+		CubeController controller = cube.AddComponent<CubeController>();
+		controller.pink = Marker("Pink", cube, new Vector3(-1.05f, 0, 0));
+		controller.purple = Marker("Purple", cube, new Vector3(1.05f, 0, 0));
+		controller.leftBorder = Marker("LeftBorder", cube, new Vector3(-3.5f, 0, 0));
+		controller.rightBorder = Marker("RightBorder", cube, new Vector3(3.5f, 0, 0));
+		controller.mainCam = camera;
+		smallcubeCollision blocks = cube.AddComponent<smallcubeCollision>();
+		blocks.continueButton = Obj("ContinueButton").AddComponent<GUITexture>();
+		blocks.restartButton = Obj("RestartButton").AddComponent<GUITexture>();
+		blocks.continueButton.enabled = blocks.restartButton.enabled = false;
+		cube.AddComponent<ColliderControl>();
+		Marker("Chaser", null, new Vector3(0, 0, -3)).AddComponent<chaserControl>();
+		Obj("Block", null, "blocks").AddComponent<BoxCollider>();
+		Obj("scoreBlocks").AddComponent<BoxCollider>();
+		foreach (HittoEnemyScript.ColliderAlign side in System.Enum.GetValues(typeof(HittoEnemyScript.ColliderAlign)))
+		{
+			GameObject lane = Obj(side + "Lane");
+			lane.AddComponent<BoxCollider>();
+			lane.AddComponent<HittoEnemyScript>().colDirection = side;
+		}
+
+		Label("Giver", "Hello there").gameObject.AddComponent<TextGiver>();
+		Button("Copy").AddComponent<ButtonScript>().textDisplay = Label("Display", "");
 	}
 
 	static GameObject Character(string name, GameObject cubes, float x)
@@ -297,6 +360,8 @@ public static class Scenes
 		body.AddComponent<BoxCollider>();
 		body.AddComponent<Animation>().AddClip(new AnimationClip(), "C4D Animation Take", 0, 270);
 		body.AddComponent<EnemyType>().index = index;
+		body.AddComponent<Animator>();
+		body.AddComponent<imageSetter>().FaceAnimators = new[] { new RuntimeAnimatorController(), new RuntimeAnimatorController() };
 		Sound("Flame", trigger);
 		return trigger;
 	}
@@ -307,6 +372,7 @@ public static class Scenes
 		orbs.AddComponent<BoxCollider>();
 		orbs.AddComponent<CollectiblePrefabChange>();
 		orbs.AddComponent<CollectibleEnabler>();
+		orbs.AddComponent<DisableCollectibleEffects>();
 		for (int i = 0; i < 3; i++)
 		{
 			GameObject orb = Obj("Orb", orbs, "Collectibles");

@@ -5,7 +5,7 @@ using Xunit;
 // The engine stand-in is one static world, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from an empty world with the example's two scenes registered.</summary>
+/// <summary>Each test starts from an empty world with the example's three scenes registered.</summary>
 public abstract class GameTest
 {
 	protected GameTest()
@@ -13,6 +13,7 @@ public abstract class GameTest
 		EngineHost.Reset();
 		EngineHost.Register(0, Scenes.Menu);
 		EngineHost.Register(1, Scenes.Run);
+		EngineHost.Register(2, Scenes.Blocks);
 	}
 
 	/// <summary>Loads the scene and runs its first frame, where Start runs.</summary>

@@ -211,44 +211,21 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void Job10_SceneDressing()
 	{
-		Material road = new Material();
-		RuntimeAnimatorController[] faces = { new RuntimeAnimatorController(), new RuntimeAnimatorController() };
-		EngineHost.Register(2, () => {
-			sideofRoadClone side = Scenes.Obj("Tree").AddComponent<sideofRoadClone>();
-			side.startofLane = Scenes.Obj("LaneStart");
-			side.endofLane = Scenes.Obj("LaneEnd");
-			side.endofLane.transform.localPosition = new Vector3(0, 0, 30);
-			GameObject ornament = Scenes.Button("Ornament");
-			ornament.AddComponent<TweenAlpha>().enabled = false;
-			ornament.AddComponent<MenuOrnamentsOrder>();
-			Scenes.Obj("Mushroom").AddComponent<MushroomRotater>();
-			GameObject face = Scenes.Obj("Face");
-			face.AddComponent<Animator>();
-			face.AddComponent<imageSetter>().FaceAnimators = faces;
-			Scenes.Obj("Wheel").AddComponent<WheelRotateScript>();
-			Scenes.Label("Distance", "0").gameObject.AddComponent<DistanceTextManager>();
-			Scenes.Obj("Road").AddComponent<ColorChanging>().ChangeableMaterials = new[] { road };
-			CurveMovement moon = Scenes.Obj("Moon").AddComponent<CurveMovement>();
-			moon.StartPosition = Scenes.Obj("MoonStartPosition");
-			moon.StartPosition.transform.localPosition = new Vector3(-1, 0, 0);
-			moon.EndPosition = Scenes.Obj("MoonEndPosition");
-			moon.EndPosition.transform.localPosition = new Vector3(1, 0, 0);
-			moon.MovementSpeedScale = 15; // half way along the arc at 30 frames a second
-			Scenes.Obj("Glow", Scenes.Obj("Orbs")).AddComponent<ParticleRenderer>();
-			Find("Orbs").AddComponent<DisableCollectibleEffects>();
-		});
-		Load(2);
-		EngineHost.Frame(1f / 30);
-		Assert.Equal(new float[] { 0, 14, 28 }, EngineHost.Objects.Where(g => g.name.StartsWith("Tree(")).Select(g => g.transform.position.z));
-		TweenAlpha fade = Get<TweenAlpha>("Ornament");
-		Color color = Get<UISprite>("Ornament").color;
+		Load(0);
+		TweenAlpha fade = Get<TweenAlpha>("Ornament1");
+		Color color = Get<UISprite>("Ornament1").color;
 		Assert.True(color.r != 1 && color.g != 1 && color.b != 1 && fade.from == 0.1f);
 		Assert.InRange(fade.delay, 0, 4);
 		Assert.InRange(fade.duration, 0.4f, 1.4f);
-		Assert.NotEqual(1, Find("Mushroom").transform.localRotation.w);
-		Assert.Contains(Get<Animator>("Face").runtimeAnimatorController, faces);
+		Load(1);
+		EngineHost.Frame(1f / 30);
+		Assert.Equal(new float[] { 0, 14, 28, 42 }, EngineHost.Objects.Where(g => g.name.StartsWith("RoadSide(")).Select(g => g.transform.position.z));
+		Assert.NotEqual(1, Find("Mushrooms(Clone)").transform.localRotation.w);
+		imageSetter face = Find("Waypoint1").GetComponentInChildren<imageSetter>();
+		Assert.Contains(face.GetComponent<Animator>().runtimeAnimatorController, face.FaceAnimators);
 		Assert.True(Find("Moon").transform.position == new Vector3(0, 0.4142136f, 0));
 		Assert.NotNull(Find("Glow"));
+		Material road = Get<ColorChanging>("Road").ChangeableMaterials[0];
 		Run(3);
 		Assert.Equal(0, road.GetVector("_echoRGBA").w);
 		Run(0.5f);
@@ -263,48 +240,35 @@ public class MenuJobTests : GameTest
 	[Fact]
 	public void Job11_ScreenFittingAndCameraDrag()
 	{
-		EngineHost.Register(2, () => {
-			Scenes.Obj("Main Camera", null, "MainCamera").AddComponent<Camera>();
-			Scenes.Obj("Logo").AddComponent<ScaleChangerByScreen>();
-			GameObject ui = Scenes.Obj("UI Camera");
-			ui.AddComponent<Camera>();
-			UIViewport viewport = ui.AddComponent<UIViewport>();
-			viewport.topLeft = Scenes.Obj("TopLeft").transform;
-			viewport.bottomRight = Scenes.Obj("BottomRight").transform;
-			viewport.bottomRight.localPosition = new Vector3(2.8125f, -5, 0); // the screen's bottom right corner
-			Scenes.Obj("Pan").AddComponent<CameraPan>();
-		});
-		Load(2);
+		Load(0);
 		Assert.True(Find("Logo").transform.localScale == Vector3.one);
+		Screen.width = 1080;
+		Load(0);
+		Screen.width = 720;
+		Assert.Equal(5 * 1080f / 1280 / 2.814634f, Find("Logo").transform.localScale.x, 4);
+		Load(2);
 		Camera ui = Get<Camera>("UI Camera");
 		Assert.True(ui.rect == new Rect(0.5f, 0, 0.5f, 0.5f) && ui.orthographicSize == 0.5f);
 		Find("BottomRight").transform.localPosition = new Vector3(2.8125f, -2.5f, 0);
 		EngineHost.Mouse(new Vector3(100, 0, 0));
 		Run(0.1f);
 		Assert.True(ui.rect == new Rect(0.5f, 0.25f, 0.5f, 0.25f) && ui.orthographicSize == 0.25f);
-		Assert.Equal(1, Find("Pan").transform.localRotation.w);
+		Transform pan = Find("Main Camera").transform;
+		Assert.Equal(1, pan.localRotation.w);
 		EngineHost.Hold(KeyCode.Mouse0, true);
 		Run(0.1f);
 		EngineHost.Mouse(new Vector3(200, 40, 0));
 		Run(0.1f);
-		Quaternion turn = Find("Pan").transform.localRotation, expected = Quaternion.Euler(-2, 5, 0);
-		Assert.Equal(new[] { expected.x, expected.y, expected.z }, new[] { turn.x, turn.y, turn.z }, (a, b) => System.Math.Abs(a - b) < 1e-5f);
-		Screen.width = 1080;
-		Load(2);
-		Screen.width = 720;
-		Assert.Equal(5 * 1080f / 1280 / 2.814634f, Find("Logo").transform.localScale.x, 4);
+		Quaternion expected = Quaternion.Euler(-2, 5, 0);
+		Assert.Equal(new[] { expected.x, expected.y, expected.z }, new[] { pan.localRotation.x, pan.localRotation.y, pan.localRotation.z }, (a, b) => System.Math.Abs(a - b) < 1e-5f);
 	}
 
 	[Fact]
 	public void Job12_LabelButton()
 	{
-		EngineHost.Register(2, () => {
-			Scenes.Label("Giver", "Hello").gameObject.AddComponent<TextGiver>();
-			Scenes.Button("Copy").AddComponent<ButtonScript>().textDisplay = Scenes.Label("Display", "");
-		});
 		Load(2);
 		Click("Copy");
-		Assert.Equal("Hello", Text("Display"));
+		Assert.Equal(Text("Giver"), Text("Display"));
 		Get<UILabel>("Giver").text = "Bye";
 		EngineHost.Hold(KeyCode.A, true);
 		Click("Copy");

@@ -253,22 +253,6 @@ public class RunJobTests : GameTest
 	[Fact]
 	public void Job21_BlocksMode()
 	{
-		EngineHost.Register(2, () => {
-			GameObject cube = Scenes.Obj("Cube", null, "mainCube");
-			cube.AddComponent<BoxCollider>();
-			CubeController c = cube.AddComponent<CubeController>();
-			c.pink = c.purple = c.leftBorder = c.rightBorder = Scenes.Obj("Pair", cube);
-			c.mainCam = Scenes.Obj("Main Camera");
-			smallcubeCollision s = cube.AddComponent<smallcubeCollision>();
-			s.continueButton = Scenes.Obj("ContinueButton").AddComponent<GUITexture>();
-			s.restartButton = Scenes.Obj("RestartButton").AddComponent<GUITexture>();
-			s.continueButton.enabled = s.restartButton.enabled = false;
-			s.limit = 2;
-			cube.AddComponent<ColliderControl>();
-			Scenes.Obj("Chaser").AddComponent<chaserControl>().transform.localPosition = new Vector3(0, 0, -3);
-			foreach (string n in new[] { "Block", "scoreBlocks", "Lane" }) Scenes.Obj(n, null, n == "Block" ? "blocks" : null).AddComponent<BoxCollider>();
-			Find("Lane").AddComponent<HittoEnemyScript>().colDirection = HittoEnemyScript.ColliderAlign.left;
-		});
 		Load(2);
 		GameObject cube = Find("Cube");
 		Transform chaser = Find("Chaser").transform;
@@ -280,8 +264,7 @@ public class RunJobTests : GameTest
 		Run(1);
 		Assert.True(chaser.localPosition.z > -3);
 		float z = chaser.localPosition.z;
-		hit("scoreBlocks");
-		hit("scoreBlocks");
+		for (int i = 0; i < Get<smallcubeCollision>("Cube").limit; i++) hit("scoreBlocks");
 		Run(1);
 		Assert.Equal(z - 2.5f, chaser.localPosition.z, 2);
 		hit("Block");
@@ -290,18 +273,17 @@ public class RunJobTests : GameTest
 		Run(1.2f);
 		Assert.Null(Get<iTween>("Main Camera"));
 		EngineHost.Touch(At(600));
-		EngineHost.Contact("OnTriggerStay", Find("Lane"), cube);
+		EngineHost.Contact("OnTriggerStay", Find("leftLane"), cube);
 		Assert.Null(Get<iTween>("Main Camera"));
 		EngineHost.Touch(At(100));
-		EngineHost.Contact("OnTriggerStay", Find("Lane"), cube);
+		EngineHost.Contact("OnTriggerStay", Find("leftLane"), cube);
 		Assert.NotNull(Get<iTween>("Main Camera"));
 	}
 
 	[Fact]
 	public void Job22_FriendsPictures()
 	{
-		EngineHost.Register(2, () => Scenes.Obj("Facebook").AddComponent<PictureFromFacebook>());
-		Load(2);
+		Load(0);
 		PictureFromFacebook fb = Get<PictureFromFacebook>("Facebook");
 		fb.FriendIDs.AddRange(new[] { "1", "2", "3" });
 		fb.FriendNames.AddRange(new[] { "Ann", "Bob", "Cem" });
