@@ -65,6 +65,8 @@ public class AdManager : Singleton<AdManager> {
 		if(CryptoPlayerPrefsX.GetBool("InAppPurchaseCompleted", false) == false){
 			Debug.Log ("Full Ad Function!");
 			AdMobAndroid.displayInterstital ();
+			// Each interstitial shows once, so the next one is requested now.
+			AdMobAndroid.requestInterstital (getAndroidFullAdID ());
 		}
 	}
 

@@ -18,7 +18,8 @@ public class EnemyAnimScript : MonoBehaviour {
 		//When main cube hits the collider
 		if(col.gameObject.tag ==  "mainCube" &&  gameObject.CompareTag("AnimationTrigger"))
 		{
-			if(transform.GetComponentInChildren<Animation>().gameObject.activeInHierarchy)
+			// GetComponentInChildren finds active objects only, so null means no active animated child.
+			if(transform.GetComponentInChildren<Animation>() != null)
 			{
 				enemy = transform.GetComponentInChildren<Animation>().gameObject;
 				int enemyIndex = enemy.GetComponent<EnemyType>().index;

@@ -2,12 +2,15 @@ using UnityEngine;
 
 public class MenuOrnamentsOrder : MonoBehaviour {
     
+    float baseDuration;
+
 	// Use this for initialization
 	void Start () {
 
         // Every 6 seconds, picks a new random delay and duration factor.
         InvokeRepeating("RandomDelay", 0, 6);
         transform.GetComponent<TweenAlpha>().from = 0.1f;
+        baseDuration = transform.GetComponent<TweenAlpha>().duration;
 
         transform.GetComponent<UISprite>().color = new Color(
         Random.value, Random.value, Random.value, 1);
@@ -25,8 +28,8 @@ public class MenuOrnamentsOrder : MonoBehaviour {
         transform.GetComponent<TweenAlpha>().delay = delay;
 
         float durationmul = Random.Range(0.4f, 1.4f);
-        // The duration is multiplied, not set, so factors compound: 1s × 0.5 × 0.5 becomes 0.25s.
-        transform.GetComponent<TweenAlpha>().duration *= durationmul;
+        // The factor applies to the scene's own duration, so factors do not compound.
+        transform.GetComponent<TweenAlpha>().duration = baseDuration * durationmul;
 
     }
 }

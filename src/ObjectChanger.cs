@@ -63,7 +63,7 @@ public class ObjectChanger : MonoBehaviour {
         {
             tempEnv = Singleton<ObjectPool>.Instance.GetEnv();
             _ParentObject(tempEnv, envObject);
-            tempEnv.transform.Rotate(new Vector3(transform.rotation.x,Random.Range(0,360), transform.rotation.z));
+            tempEnv.transform.Rotate(new Vector3(0,Random.Range(0,360), 0));
         }
     }
 

@@ -20,14 +20,14 @@ public class CountdownTimer : MonoBehaviour {
 			CountDownTimerBackGround.SetActive(true);
 			RestOfTime = 1;
 		}
-		StartTime = Time.time;
+		StartTime = RealTime.time;
 	}
 	
 	void Update () {
 		if(RestOfTime > 0)
 		{
-			// Time.time is divided by timeScale, so with timeScale 0 this breaks down.
-			RestOfTime = (int)(CountdownTime - (Time.time/Time.timeScale - StartTime));
+			// Real time, so the countdown runs on whatever the time scale.
+			RestOfTime = (int)(CountdownTime - (RealTime.time - StartTime));
 			CountdownTimerLabel.text = RestOfTime.ToString();
 		}
 		if(isContinueScene)

@@ -180,6 +180,8 @@ public class MenuJobTests : GameTest
 		ads.showUnityAds();
 		Assert.False(AdMobAndroid.bannerShowing);
 		Assert.Equal(1, AdMobAndroid.interstitialsShown);
+		ads.showFullAd();
+		Assert.Equal(2, AdMobAndroid.interstitialsShown);
 		Assert.Equal(1, UnityEngine.Advertisements.Advertisement.shown);
 		Assert.True(SpinWait.SpinUntil(() => ads.FullAdLimit == 3 && ads.UnityAdsLimit == 7, 2000));
 	}

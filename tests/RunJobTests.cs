@@ -101,6 +101,9 @@ public class RunJobTests : GameTest
 		Run(1);
 		Assert.True(anim.IsPlaying("C4D Animation Take"));
 		Assert.Equal(-1, anim["C4D Animation Take"].speed);
+		anim.gameObject.SetActive(false);
+		EngineHost.Contact("OnTriggerEnter", enemy.gameObject, Find("Cubes"));
+		Assert.True(flame.isPlaying);
 	}
 
 	[Fact]
@@ -210,6 +213,7 @@ public class RunJobTests : GameTest
 		Assert.True(Get<UISprite>("LightBar").fillAmount < 1);
 		Assert.True(Get<Light>("Light").intensity < 1);
 		Crash();
+		Time.timeScale = 0;
 		Run(1.6f);
 		Click("Continue");
 		Assert.NotNull(Find("Shop"));
